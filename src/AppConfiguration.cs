@@ -205,8 +205,9 @@ namespace Jaltavo
         public string getArchivePath()
         {
             setRoot();
-            // The archive path always comes back ending with a directory separator.
-            return CSharedGlobal.endWithCharPath(root.Element("Archive").Value);
+            // A chosen archive path comes back ending with a directory separator; none stays empty.
+            string path = root.Element("Archive").Value;
+            return path.Equals("") ? path : CSharedGlobal.endWithCharPath(path);
         }
 
         public string getArchivePrefix()

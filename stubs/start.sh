@@ -1,0 +1,9 @@
+#!/usr/bin/env bash
+# Builds and starts Jaltavo on Mono, under the Xvfb display :99 (started here when not running).
+set -eu
+cd "$(dirname "$0")/.."
+dotnet build src -v q -nologo
+export DISPLAY=${DISPLAY:-:99}
+pgrep -f "Xvfb $DISPLAY" >/dev/null || { Xvfb $DISPLAY -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 1; }
+cd src/bin/Debug/net48
+exec mono Jaltavo.exe
