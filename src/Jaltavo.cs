@@ -2,12 +2,15 @@ global using static Jaltavo.Jaltavo;
 
 using System;
 using System.Windows.Forms;
+using Jaltavo.Classes;
+using Jaltavo.Exceptions;
 using SharedModules;
 
 namespace Jaltavo
 {
     /// <summary>
-    /// Finestra principale: legge la configurazione e apre le porte delle bilance.
+    /// Finestra principale: legge la configurazione, apre le porte delle bilance e mostra addetto e
+    /// ordine letti da MakingOne.
     /// </summary>
     public class Jaltavo : Form
     {
@@ -18,6 +21,14 @@ namespace Jaltavo
 
         private SerialPorts serialPorts;
         private Button btnSetup;
+        private Label lblAddetto;
+        private TextBox txtAddetto;
+        private Label lblNomeAddetto;
+        private Label lblSDP;
+        private TextBox txtSDP;
+        private ListView lvwOrdine;
+        private ColumnHeader colDato;
+        private ColumnHeader colValore;
         private System.ComponentModel.IContainer components = null;
 
         public Jaltavo()
@@ -39,6 +50,78 @@ namespace Jaltavo
         private void btnSetup_Click(object sender, EventArgs e)
         {
             openSetup(new Setup());
+        }
+        private void txtAddetto_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Enter) return;
+            lblNomeAddetto.Text = "";
+            try
+            {
+                Addetto addetto = new Addetto().getItem(txtAddetto.Text);
+                if (addetto == null)
+                    showMessage("[" + Messages.ERR_MKO_ADDETTO_MISSING + "] " + string.Format(Messages.ERR_MKO_ADDETTO_MISSING_MSG, txtAddetto.Text));
+                else
+                    lblNomeAddetto.Text = addetto.Nome;
+            }
+            catch (Exception ex)
+            {
+                showMakingOneError(ex);
+            }
+        }
+        private void txtSDP_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Enter) return;
+            lvwOrdine.Items.Clear();
+            string order = "";
+            string cass = "";
+            if (!Pesata.splitSDP(txtSDP.Text, ref order, ref cass))
+            {
+                showMessage("[" + Messages.MSG_SDP_INVALID_CODE + "] " + string.Format(Messages.MSG_SDP_INVALID_CODE_MSG, txtSDP.Text));
+                return;
+            }
+            try
+            {
+                Ordine ordine = new Ordine().getItem(txtSDP.Text);
+                if (ordine == null)
+                    showMessage("[" + Messages.ERR_MKO_ORDER_MISSING + "] " + string.Format(Messages.ERR_MKO_ORDER_MISSING_MSG, order));
+                else
+                    showOrdine(ordine);
+            }
+            catch (Exception ex)
+            {
+                showMakingOneError(ex);
+            }
+        }
+        private void showOrdine(Ordine o)
+        {
+            foreach (string[] row in new[] {
+                new[] { "Ragione sociale", o.RagSoc },
+                new[] { "Misura vite", o.MisuraVite },
+                new[] { "Codice disegno", o.CodDisegno },
+                new[] { "Codice vite", o.CodVite },
+                new[] { "Nr. bolla", o.NrBolla },
+                new[] { "Data bolla", o.DtBolla.ToShortDateString() },
+                new[] { "Batch", o.BatchNum },
+                new[] { "Nr. colli", o.NumColli.ToString() },
+                new[] { "Data consegna", o.DtConsegna.ToShortDateString() },
+                new[] { "Cassone", o.Pesata.CodCassone },
+                new[] { "Qtà totale", o.Pesata.QtaTotale.ToString() },
+                new[] { "Qtà evasa", o.Pesata.QtaEvasa.ToString() },
+                new[] { "Qtà inevasa", o.Pesata.QtaInevasa.ToString() } })
+                lvwOrdine.Items.Add(new ListViewItem(row));
+        }
+        private void showMessage(string text)
+        {
+            MessageBox.Show(text, "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+        /// <summary>
+        /// Mostra l'errore di MakingOne; senza il file UDL apre il Setup sulla scheda Database.
+        /// </summary>
+        private void showMakingOneError(Exception ex)
+        {
+            showMessage(ex.Message);
+            if (ex is MakingOneDbConnectionMissingException)
+                openSetup(new Setup(enumTabs.sDb));
         }
         /// <summary>
         /// Mostra il Setup; alla conferma applica alle porte le impostazioni salvate.
@@ -65,6 +148,14 @@ namespace Jaltavo
         private void InitializeComponent()
         {
             btnSetup = new System.Windows.Forms.Button();
+            lblAddetto = new System.Windows.Forms.Label();
+            txtAddetto = new System.Windows.Forms.TextBox();
+            lblNomeAddetto = new System.Windows.Forms.Label();
+            lblSDP = new System.Windows.Forms.Label();
+            txtSDP = new System.Windows.Forms.TextBox();
+            lvwOrdine = new System.Windows.Forms.ListView();
+            colDato = new System.Windows.Forms.ColumnHeader();
+            colValore = new System.Windows.Forms.ColumnHeader();
             SuspendLayout();
             // 
             // btnSetup
@@ -77,6 +168,62 @@ namespace Jaltavo
             btnSetup.UseVisualStyleBackColor = true;
             btnSetup.Click += btnSetup_Click;
             // 
+            // lblAddetto
+            // 
+            lblAddetto.AutoSize = true;
+            lblAddetto.Location = new System.Drawing.Point(20, 20);
+            lblAddetto.Name = "lblAddetto";
+            lblAddetto.Text = "Codice addetto";
+            // 
+            // txtAddetto
+            // 
+            txtAddetto.Location = new System.Drawing.Point(20, 42);
+            txtAddetto.Name = "txtAddetto";
+            txtAddetto.Size = new System.Drawing.Size(200, 20);
+            txtAddetto.TabIndex = 1;
+            txtAddetto.KeyDown += txtAddetto_KeyDown;
+            // 
+            // lblNomeAddetto
+            // 
+            lblNomeAddetto.Location = new System.Drawing.Point(240, 45);
+            lblNomeAddetto.Name = "lblNomeAddetto";
+            lblNomeAddetto.Size = new System.Drawing.Size(360, 20);
+            // 
+            // lblSDP
+            // 
+            lblSDP.AutoSize = true;
+            lblSDP.Location = new System.Drawing.Point(20, 80);
+            lblSDP.Name = "lblSDP";
+            lblSDP.Text = "Codice SDP";
+            // 
+            // txtSDP
+            // 
+            txtSDP.Location = new System.Drawing.Point(20, 102);
+            txtSDP.Name = "txtSDP";
+            txtSDP.Size = new System.Drawing.Size(200, 20);
+            txtSDP.TabIndex = 2;
+            txtSDP.KeyDown += txtSDP_KeyDown;
+            // 
+            // lvwOrdine
+            // 
+            lvwOrdine.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { colDato, colValore });
+            lvwOrdine.FullRowSelect = true;
+            lvwOrdine.Location = new System.Drawing.Point(20, 140);
+            lvwOrdine.Name = "lvwOrdine";
+            lvwOrdine.Size = new System.Drawing.Size(460, 400);
+            lvwOrdine.TabIndex = 3;
+            lvwOrdine.View = System.Windows.Forms.View.Details;
+            // 
+            // colDato
+            // 
+            colDato.Text = "Dato";
+            colDato.Width = 180;
+            // 
+            // colValore
+            // 
+            colValore.Text = "Valore";
+            colValore.Width = 260;
+            // 
             // Jaltavo
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -84,6 +231,12 @@ namespace Jaltavo
             BackColor = System.Drawing.Color.LightBlue;
             ClientSize = new System.Drawing.Size(790, 560);
             Controls.Add(btnSetup);
+            Controls.Add(lblAddetto);
+            Controls.Add(txtAddetto);
+            Controls.Add(lblNomeAddetto);
+            Controls.Add(lblSDP);
+            Controls.Add(txtSDP);
+            Controls.Add(lvwOrdine);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             Name = "Jaltavo";
