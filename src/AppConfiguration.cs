@@ -282,13 +282,13 @@ namespace Jaltavo
                     str = "0";
                     break;
                 case "RTS/CTS":
-                    str = "1";
-                    break;
-                case "RTS/CTS - XON / XOFF":
                     str = "2";
                     break;
-                case "XON / XOFF":
+                case "RTS/CTS - XON / XOFF":
                     str = "3";
+                    break;
+                case "XON / XOFF":
+                    str = "1";
                     break;
             }
             return str;
@@ -326,13 +326,13 @@ namespace Jaltavo
                 case "0":
                     str = "Nessuno";
                     break;
-                case "1":
+                case "2":
                     str = "RTS/CTS";
                     break;
-                case "2":
+                case "3":
                     str = "RTS/CTS - XON / XOFF";
                     break;
-                case "3":
+                case "1":
                     str = "XON / XOFF";
                     break;
             }

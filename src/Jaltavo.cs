@@ -9,8 +9,8 @@ using SharedModules;
 namespace Jaltavo
 {
     /// <summary>
-    /// Finestra principale: legge la configurazione, apre le porte delle bilance e mostra addetto e
-    /// ordine letti da MakingOne.
+    /// Finestra principale: legge la configurazione, apre le porte delle bilance e ne mostra le letture,
+    /// mostra addetto e ordine letti da MakingOne.
     /// </summary>
     public class Jaltavo : Form
     {
@@ -29,6 +29,10 @@ namespace Jaltavo
         private ListView lvwOrdine;
         private ColumnHeader colDato;
         private ColumnHeader colValore;
+        private Label lblPesa;
+        private Label lblPesaValore;
+        private Label lblCampione;
+        private Label lblCampioneValore;
         private System.ComponentModel.IContainer components = null;
 
         public Jaltavo()
@@ -42,10 +46,23 @@ namespace Jaltavo
         private void Jaltavo_Load(object sender, EventArgs e)
         {
             serialPorts = new SerialPorts();
+            serialPorts.pesaInvia += serialPorts_pesaInvia;
+            serialPorts.campioneInvia += serialPorts_campioneInvia;
         }
         private void Jaltavo_FormClosing(object sender, FormClosingEventArgs e)
         {
             serialPorts?.closeAllCom();
+        }
+        /// <summary>
+        /// Le mode arrivano dal thread del timer: le etichette si aggiornano sul thread della finestra.
+        /// </summary>
+        private void serialPorts_pesaInvia(InviaEventArgs e)
+        {
+            BeginInvoke((Action)(() => lblPesaValore.Text = e.Text));
+        }
+        private void serialPorts_campioneInvia(InviaEventArgs e)
+        {
+            BeginInvoke((Action)(() => lblCampioneValore.Text = e.Text));
         }
         private void btnSetup_Click(object sender, EventArgs e)
         {
@@ -156,6 +173,10 @@ namespace Jaltavo
             lvwOrdine = new System.Windows.Forms.ListView();
             colDato = new System.Windows.Forms.ColumnHeader();
             colValore = new System.Windows.Forms.ColumnHeader();
+            lblPesa = new System.Windows.Forms.Label();
+            lblPesaValore = new System.Windows.Forms.Label();
+            lblCampione = new System.Windows.Forms.Label();
+            lblCampioneValore = new System.Windows.Forms.Label();
             SuspendLayout();
             // 
             // btnSetup
@@ -224,6 +245,38 @@ namespace Jaltavo
             colValore.Text = "Valore";
             colValore.Width = 260;
             // 
+            // lblPesa
+            // 
+            lblPesa.AutoSize = true;
+            lblPesa.Location = new System.Drawing.Point(520, 140);
+            lblPesa.Name = "lblPesa";
+            lblPesa.Text = "Pesa";
+            // 
+            // lblPesaValore
+            // 
+            lblPesaValore.BackColor = System.Drawing.Color.White;
+            lblPesaValore.Font = new System.Drawing.Font("Microsoft Sans Serif", 20F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblPesaValore.Location = new System.Drawing.Point(520, 162);
+            lblPesaValore.Name = "lblPesaValore";
+            lblPesaValore.Size = new System.Drawing.Size(250, 40);
+            lblPesaValore.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // lblCampione
+            // 
+            lblCampione.AutoSize = true;
+            lblCampione.Location = new System.Drawing.Point(520, 230);
+            lblCampione.Name = "lblCampione";
+            lblCampione.Text = "Campione";
+            // 
+            // lblCampioneValore
+            // 
+            lblCampioneValore.BackColor = System.Drawing.Color.White;
+            lblCampioneValore.Font = new System.Drawing.Font("Microsoft Sans Serif", 20F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblCampioneValore.Location = new System.Drawing.Point(520, 252);
+            lblCampioneValore.Name = "lblCampioneValore";
+            lblCampioneValore.Size = new System.Drawing.Size(250, 40);
+            lblCampioneValore.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
             // Jaltavo
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -237,6 +290,10 @@ namespace Jaltavo
             Controls.Add(lblSDP);
             Controls.Add(txtSDP);
             Controls.Add(lvwOrdine);
+            Controls.Add(lblPesa);
+            Controls.Add(lblPesaValore);
+            Controls.Add(lblCampione);
+            Controls.Add(lblCampioneValore);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             Name = "Jaltavo";

@@ -553,7 +553,7 @@ namespace Jaltavo
             // 
             cmbFlowCnt.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             cmbFlowCnt.FormattingEnabled = true;
-            cmbFlowCnt.Items.AddRange(new object[] { "Nessuno", "RTS/CTS", "XON/XOFF", "RTS/CTS - XON / XOFF" });
+            cmbFlowCnt.Items.AddRange(new object[] { "Nessuno", "RTS/CTS", "XON / XOFF", "RTS/CTS - XON / XOFF" });
             cmbFlowCnt.Location = new System.Drawing.Point(499, 280);
             cmbFlowCnt.Margin = new System.Windows.Forms.Padding(2, 1, 2, 1);
             cmbFlowCnt.Name = "cmbFlowCnt";

@@ -76,9 +76,9 @@ namespace Jaltavo.Tests
         public static T Get<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
         /// <summary>
-        /// Raises a protected On... method, as a click or a key does.
+        /// Raises a protected or internal On... method, as a click, a key or a port does.
         /// </summary>
-        public static void Raise(Control c, string method, EventArgs e) =>
+        public static void Raise(object c, string method, EventArgs e) =>
             c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
 
         public static void Pump(int ms)
