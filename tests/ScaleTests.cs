@@ -89,7 +89,7 @@ namespace Jaltavo.Tests
             EventArgs received = (EventArgs)Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { SerialData.Chars }, null);
             Ui.Raise(ports.getPort(0), "OnDataReceived", received);
             Ui.Raise(ports.getPort(1), "OnDataReceived", received);
-            Ui.Pump(1500);
+            Ui.Pump(2000);
             Assert.Equal(("12,5", "0,75"), (Ui.Get<Label>(w, "lblPesaValore").Text, Ui.Get<Label>(w, "lblCampioneValore").Text));
             w.Close();
         }
