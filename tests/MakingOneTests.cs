@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Jaltavo.Classes;
@@ -11,7 +10,7 @@ namespace Jaltavo.Tests
 {
     public class MakingOneTests
     {
-        private static readonly string udl = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/makingone.udl"));
+        private static readonly string udl = TestConfig.Stub("makingone.udl");
 
         public MakingOneTests()
         {
@@ -90,9 +89,7 @@ namespace Jaltavo.Tests
             w.Show();
             Assert.Equal("[6017] Formato non valido per il codice SDP '12345678'.", enter(w, "txtSDP", "12345678"));
 
-            TestConfig.Write();
-            Jaltavo.ac.setDatabase("");
-            Jaltavo.ac.save();
+            TestConfig.Write(r => r.Element("Database").SetValue(""));
             Assert.Throws<MakingOneDbConnectionMissingException>(() => new Ordine());
             string tab = null;
             Ui.When<Setup>(s => { tab = Ui.Get<TabControl>(s, "tabSetup").SelectedTab.Name; s.Close(); });

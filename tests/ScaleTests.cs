@@ -25,7 +25,7 @@ namespace Jaltavo.Tests
         public Scales()
         {
             Directory.CreateDirectory(Dir);
-            process = Process.Start("bash", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/scales.sh") + " " + Dir);
+            process = Process.Start("bash", TestConfig.Stub("scales.sh") + " " + Dir);
             for (int i = 0; i < 100 && !File.Exists(Path.Combine(Dir, "COM2.in")); i++) Thread.Sleep(50);
             Environment.CurrentDirectory = Dir;
             CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");

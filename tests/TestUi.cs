@@ -31,6 +31,11 @@ namespace Jaltavo.Tests
             Jaltavo.ac = new AppConfiguration(File);
         }
 
+        /// <summary>
+        /// A file of stubs/, found from the test's bin folder.
+        /// </summary>
+        public static string Stub(string name) => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs", name));
+
         public static XElement Com(this XElement root, string com) => root.Element("Com").Element(com);
     }
 
