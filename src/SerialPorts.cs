@@ -12,7 +12,6 @@ namespace Jaltavo {
     /// </summary>
     public class SerialPorts {
 
-        private SerialPort sp;
         private ComData comCampione, comPesa;
         private List<SerialPort> sps = new List<SerialPort>();
         public delegate void CampioneInviaEventHandler(InviaEventArgs e);
@@ -114,7 +113,7 @@ namespace Jaltavo {
         }
 
         private void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e) {
-            sp = (SerialPort)sender;
+            SerialPort sp = (SerialPort)sender;
             // ReadExisting returns whatever has arrived so far, which may be part of a reading;
             // ComData puts the pieces together.
             String raw = sp.ReadExisting();

@@ -15,4 +15,7 @@ bash ../../../../stubs/scales.sh . &
 scales=$!
 trap 'kill $scales' EXIT
 sleep 1
-LD_PRELOAD=$PWD/../../../../stubs/modemlines.so LANG=it_IT.UTF-8 mono Jaltavo.exe
+# Mono's runtime copied as Jaltavo, so that the process is named Jaltavo, as on Windows, and
+# Program.isAppRunning finds a copy already running.
+cp "$(readlink -f "$(command -v mono)")" Jaltavo
+LD_PRELOAD=$PWD/../../../../stubs/modemlines.so LANG=it_IT.UTF-8 ./Jaltavo Jaltavo.exe

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.IO.Ports;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Jaltavo.Classes;
@@ -81,15 +80,9 @@ namespace Jaltavo.Tests
             });
             Jaltavo w = new Jaltavo();
             w.Show();
-            SerialPorts ports = (SerialPorts)typeof(Jaltavo).GetField("serialPorts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w);
             scales.Write("COM1", "12.5\r");
             scales.Write("COM2", "0.75\r");
-            Thread.Sleep(300);
-            // Mono never raises DataReceived; this is the one step it leaves out.
-            EventArgs received = (EventArgs)Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { SerialData.Chars }, null);
-            Ui.Raise(ports.getPort(0), "OnDataReceived", received);
-            Ui.Raise(ports.getPort(1), "OnDataReceived", received);
-            Ui.Pump(2000);
+            Ui.Pump(2300);
             Assert.Equal(("12,5", "0,75"), (Ui.Get<Label>(w, "lblPesaValore").Text, Ui.Get<Label>(w, "lblCampioneValore").Text));
             w.Close();
         }

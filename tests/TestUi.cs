@@ -81,7 +81,7 @@ namespace Jaltavo.Tests
         public static T Get<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
         /// <summary>
-        /// Raises a protected or internal On... method, as a click, a key or a port does.
+        /// Raises a protected or internal On... method, as a click or a key does.
         /// </summary>
         public static void Raise(object c, string method, EventArgs e) =>
             c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
