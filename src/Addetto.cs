@@ -52,7 +52,7 @@ namespace Jaltavo
 
         /// <summary>
         /// Fills this instance and returns it, or returns null when no employee has the code. The
-        /// command and reader are not disposed here.
+        /// command, the reader and the connection are closed when it ends.
         /// </summary>
         public Addetto getItem(string code)
         {
@@ -81,6 +81,12 @@ namespace Jaltavo
             catch (Exception ex)
             {
                 throw new Exceptions.MakingOneAddettoReadException(string.Format("Errore nella lettura dell'addetto:\n{0}", ex.Message));
+            }
+            finally
+            {
+                if (reader != null) reader.Close();
+                if (cmd != null) cmd.Dispose();
+                conn.Close();
             }
 
 

@@ -30,6 +30,8 @@ namespace System.Data.OleDb
             Connection = new MySqlConnection(settings.ConnectionString);
             Connection.Open();
         }
+
+        public void Close() => Connection.Close();
     }
 
     public class OleDbParameterCollection
@@ -68,6 +70,13 @@ namespace System.Data.OleDb
                 using (MySqlDataReader reader = cmd.ExecuteReader())
                     return new OleDbDataReader(reader);
             }
+        }
+
+        /// <summary>
+        /// Nothing to release: the MariaDB command lives only inside ExecuteReader.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 
@@ -109,5 +118,7 @@ namespace System.Data.OleDb
         public DateTime GetDateTime(int ordinal) => (DateTime)GetValue(ordinal);
 
         public int GetInt32(int ordinal) => (int)GetValue(ordinal);
+
+        public void Close() => rows.Clear();
     }
 }

@@ -29,6 +29,18 @@ namespace Jaltavo.Tests
             }
         }
 
+        /// <summary>
+        /// Connections the database server holds open for the program's user.
+        /// </summary>
+        private static long connections()
+        {
+            using (MySqlConnection c = new MySqlConnection("Server=localhost;User ID=jaltavo;Password=jaltavo;Database=dbo;Pooling=false"))
+            {
+                c.Open();
+                return (long)new MySqlCommand("select count(*) from information_schema.processlist where user = 'jaltavo'", c).ExecuteScalar();
+            }
+        }
+
         private static string enter(Form w, string textBox, string text)
         {
             using (Ui ui = new Ui())
@@ -49,6 +61,9 @@ namespace Jaltavo.Tests
             w.Show();
             Assert.Null(enter(w, "txtAddetto", "A01"));
             Assert.Equal("Mario Rossi", Ui.Get<Label>(w, "lblNomeAddetto").Text);
+            long open = connections();
+            enter(w, "txtAddetto", "A01");
+            Assert.Equal(open, connections());
 
             Assert.Null(new Addetto().getItem("ZZ9"));
             Assert.Equal("[6010] Addetto 'ZZ9' non presente a sistema.", enter(w, "txtAddetto", "ZZ9"));
@@ -69,6 +84,9 @@ namespace Jaltavo.Tests
             Assert.Equal(("Viteria Srl", "M6x20", "D-77", "V-12", "B-5", new DateTime(2026, 3, 2), "L-9", 4, new DateTime(2026, 3, 9)),
                 (o.RagSoc, o.MisuraVite, o.CodDisegno, o.CodVite, o.NrBolla, o.DtBolla, o.BatchNum, o.NumColli, o.DtConsegna));
             Assert.Equal(("C-01", 500m, 320m, 180m), (o.Pesata.CodCassone, o.Pesata.QtaTotale, o.Pesata.QtaEvasa, o.Pesata.QtaInevasa));
+            long open = connections();
+            new Ordine().getItem("700000101");
+            Assert.Equal(open, connections());
         }
 
         [Fact]
@@ -80,6 +98,10 @@ namespace Jaltavo.Tests
 
             Assert.Null(new Ordine().getItem("700000201"));
             Assert.Throws<MakingOneSDPNoWeigthableItemException>(() => new Ordine().getItem("700000301"));
+            long open = connections();
+            Assert.Null(new Ordine().getItem("700000201"));
+            Assert.Throws<MakingOneSDPNoWeigthableItemException>(() => new Ordine().getItem("700000301"));
+            Assert.Equal(open, connections());
         }
 
         [Fact]

@@ -172,6 +172,7 @@ namespace Jaltavo.Classes
 			{
 				// The mode is formatted with the current culture before the buffer is cleared.
 				InviaEventArgs ie = new InviaEventArgs(calculateMode().ToString());
+				bool measured = list.Count > 0;	// senza letture numeriche non c'è moda da inviare
 				list.Clear();	// Pulizia Lista
 				_tString = "";	// Pulizia temporaneo
 
@@ -179,7 +180,7 @@ namespace Jaltavo.Classes
 				// window.
 				timer = null;	// dalla pagina di visualizzazione viene instanziato un nuovo tempo in funzione dell'arrivo del nuovo valore (ricerca "?")
 
-				modaInvia?.Invoke(ie);	// quando esaurito il tempo invia la moda
+				if (measured) modaInvia?.Invoke(ie);	// quando esaurito il tempo invia la moda
 			}
 		}
 		//---------------------------

@@ -32,8 +32,8 @@ namespace Jaltavo.Classes
 
 			try
 			{
-				// The UDL file supplies provider and credentials; the connection stays open for
-				// the life of this instance.
+				// The UDL file supplies provider and credentials; the connection stays open until
+				// getItem ends.
 				conn = new OleDbConnection("File name=" + udl);
 				conn.Open();
 			}
@@ -133,6 +133,7 @@ namespace Jaltavo.Classes
 		{
 			OleDbCommand objCommand = null;
 			OleDbDataReader objReader = null;
+			Pesata rPesata = null;
 			String strSQL;
 
 			// ritorna null in caso di mancata presenza di recordset
@@ -162,7 +163,7 @@ namespace Jaltavo.Classes
 				if (!objReader.HasRows)	// Mancata esistenza dati fra quelli presenti nel database
 					return null;
 
-				Pesata rPesata = new Pesata();
+				rPesata = new Pesata();
 
 				if (objReader.Read())
 				{
@@ -205,6 +206,13 @@ namespace Jaltavo.Classes
 				// Any other failure, such as a missing column or a type mismatch, is reported as a
 				// read error for the order number.
 				throw (new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}",nrOrdCli,e.Message)));
+			}
+			finally
+			{
+				if (objReader != null) objReader.Close();
+				if (objCommand != null) objCommand.Dispose();
+				if (rPesata != null) rPesata.Dispose();
+				conn.Close();
 			}
 		}
 	}

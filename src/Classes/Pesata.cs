@@ -9,9 +9,9 @@ namespace Jaltavo.Classes
     /// <summary>
     /// Holds one weighing: the order and bin read from a scanned code plus the order quantities
     /// looked up in flussp_oc_pesate. The constructor opens the database connection, so creating an
-    /// instance can throw.
+    /// instance can throw; Dispose closes it.
     /// </summary>
-    internal class Pesata
+    internal class Pesata : IDisposable
     {
         private String udl;
         private System.Data.OleDb.OleDbConnection conn;
@@ -51,6 +51,10 @@ namespace Jaltavo.Classes
             {
                 throw new MakingOneDbConnectionException(String.Format("Errore di connessione al db MakingOne: {0}", ex.Message));
             }
+        }
+        public void Dispose()
+        {
+            conn.Close();
         }
         public decimal NrOrdCli
         {
@@ -230,6 +234,11 @@ namespace Jaltavo.Classes
             {
                 throw new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}", sdp, e.Message));
             }
+            finally
+            {
+                if (rdr != null) rdr.Close();
+                if (com != null) com.Dispose();
+            }
         }
 
         /// <summary>
@@ -271,6 +280,11 @@ namespace Jaltavo.Classes
             {
                 throw new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}", ordnum, e.Message));
             }
+            finally
+            {
+                if (rdr != null) rdr.Close();
+                if (com != null) com.Dispose();
+            }
         }
         /// <summary>
         /// Sums qta_vers_cassone over all rows of the order, skipping nulls. No rows or only nulls
@@ -302,6 +316,11 @@ namespace Jaltavo.Classes
             {
                 throw new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}", ordnum, e.Message));
             }
+            finally
+            {
+                if (rdr != null) rdr.Close();
+                if (com != null) com.Dispose();
+            }
         }
         /// <summary>
         /// Takes qta_totale_ordine_cliente from the first row only, so every row of an order is
@@ -331,6 +350,11 @@ namespace Jaltavo.Classes
             catch (Exception e)
             {
                 throw new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}", ordnum, e.Message));
+            }
+            finally
+            {
+                if (rdr != null) rdr.Close();
+                if (com != null) com.Dispose();
             }
         }
     }

@@ -82,16 +82,14 @@ namespace SharedModules
             else
                 numReplaced = numASCDetected;
             int pos_ASC = str.IndexOf(ASC_INSERT);
-            // The loop stops on a value of 0, so an "@" in the first position is never replaced
-            // and ends the loop there.
-            while (pos_ASC > 0)
+            while (pos_ASC >= 0)
             {
                 if (numReplaced > idxPlsHolders)
                 {
                     str = str.Substring(0, pos_ASC) + plsHolders[idxPlsHolders].Trim() + str.Substring(pos_ASC + 1);
-                    // Searching resumes just past the start of the inserted value, so an "@"
-                    // inside that value can be replaced by the next entry.
-                    pos_ASC = str.IndexOf(ASC_INSERT, pos_ASC + 1);
+                    // Searching resumes after the inserted value, so an "@" inside that value
+                    // stays as it is.
+                    pos_ASC = str.IndexOf(ASC_INSERT, pos_ASC + plsHolders[idxPlsHolders].Trim().Length);
                     idxPlsHolders++;
                 }
                 else
@@ -135,7 +133,9 @@ namespace SharedModules
             // Working on the reversed text lets IndexOf find the last dot and the last separator.
             // Example: "dir\a.b.txt" gives extension "txt", name "a.b", path "dir\".
             fullFilename = reverse(fullFilename);
-            i = fullFilename.IndexOf(".");
+            // Only a dot after the last separator starts the extension.
+            int sep = fullFilename.IndexOf(Path.DirectorySeparatorChar);
+            i = fullFilename.IndexOf(".", 0, sep == -1 ? fullFilename.Length : sep);
             if (i != -1)
             {
                 if (extention != null) extention = reverse(fullFilename.Substring(0, i));
