@@ -22,7 +22,7 @@ namespace Jaltavo
             // The "ac" object is not set up here, so the connection settings come from code
             // outside this class.
             udl = ac.getDbConn();
-            if (udl.Equals("")) throw new Exceptions.MakingOneDbConnectionMissingException("Riferimento al file UDL del db MakingOne mancante fra i parametri di configurazione.\nRichiesto riavvio dell'applicazione.");
+            if (udl.Equals("")) throw new Exceptions.MakingOneDbConnectionMissingException(Messages.ERR_MISSING_MKO_UDL_MISSING_MSG);
 
             try
             {
@@ -34,7 +34,7 @@ namespace Jaltavo
             }
             catch (Exception ex)
             {
-                throw new Exceptions.MakingOneDbConnectionException(string.Format("Errore di connessione al db MakingOne: {0}", ex.Message));
+                throw new Exceptions.MakingOneDbConnectionException(string.Format(Messages.ERR_MKO_CONNECTION_ERROR_MSG, ex.Message));
             }
         }
 
@@ -80,7 +80,7 @@ namespace Jaltavo
             }
             catch (Exception ex)
             {
-                throw new Exceptions.MakingOneAddettoReadException(string.Format("Errore nella lettura dell'addetto:\n{0}", ex.Message));
+                throw new Exceptions.MakingOneAddettoReadException(string.Format(Messages.ERR_MKO_ADDETTO_READ_ERROR_MSG, ex.Message));
             }
             finally
             {

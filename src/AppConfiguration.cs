@@ -50,7 +50,7 @@ namespace Jaltavo
             string configVer = root.Attribute("version").Value.Trim();
             if (!configVer.Equals(AppConfiguration.CONFIG_VER_SUPP))
             {
-                throw new ConfigFileVersionException("ERRORE " + 6003 + ": " + string.Format("File di configurazione {0} versione {1} non supportato. Versione supportata: {2}.", cfgFile, configVer, CONFIG_VER_SUPP));
+                throw new ConfigFileVersionException("ERRORE " + Messages.ERR_CONFIGURATION_VERSION_SUPPORTED + ": " + string.Format(Messages.ERR_CONFIGURATION_VERSION_SUPPORTED_MSG, cfgFile, configVer, CONFIG_VER_SUPP));
             }
         }
 
@@ -227,7 +227,7 @@ namespace Jaltavo
             {
                 // The original error text is not passed on; only the file name appears in the
                 // message.
-                throw new ConfigFileOpeningException("ERRORE " + 6002 + ": " + string.Format("Errore nell'apertura del file di configurazione {0}. \n {1}", cfgFile, ""));
+                throw new ConfigFileOpeningException("ERRORE " + Messages.ERR_CONFIGURATION_FILE_OPENING + ": " + string.Format(Messages.ERR_CONFIGURATION_FILE_OPENING_MSG, cfgFile, ""));
             }
             root = xdoc.Root;
         }

@@ -29,7 +29,7 @@ namespace Jaltavo
 
         public const int ERR_MISSING_MKO_UDL_MISSING = 6007;
         /// <summary>
-        /// Pesata.init uses this same text inline. Changing one does not change the other.
+        /// Addetto, Ordine and Pesata throw it when no UDL file is configured.
         /// </summary>
         public const string ERR_MISSING_MKO_UDL_MISSING_MSG = "Riferimento al file UDL del db MakingOne mancante fra i parametri di configurazione.\nRichiesto riavvio dell'applicazione.";
         public const int ERR_MKO_CONNECTION_ERROR = 6008;
@@ -40,7 +40,7 @@ namespace Jaltavo
         public const string ERR_MKO_ADDETTO_MISSING_MSG = "Addetto '{0}' non presente a sistema.";
         public const int ERR_MKO_SDP_READ_ERROR = 6011;
         /// <summary>
-        /// Pesata uses this format inline with the code or order number as {0} and the inner
+        /// Ordine and Pesata use this format with the code or order number as {0} and the inner
         /// exception message as {1}.
         /// </summary>
         public const string ERR_MKO_SDP_READ_ERROR_MSG = "Errore nella lettura dell'SDP '{0}'\n{1}";
@@ -52,7 +52,7 @@ namespace Jaltavo
         public const string MSG_MKO_SDP_WEIGTHABLE_MSG = "Procedere con la pesata.";
         public const int MSG_MKO_SDP_NO_WEIGTHABLE_ITEM = 6015;
         /// <summary>
-        /// Pesata.getItem uses this text inline when an order has no rows.
+        /// Pesata.getItem uses this text when an order has no rows.
         /// </summary>
         public const string MSG_MKO_SDP_NO_WEIGTHABLE_ITEM_MSG = "Ordine '{0}' non aperto. La pesata non potrà essere salvata.";
         public const int MSG_SDP_CODE_WO_CASSONE = 6016;

@@ -28,7 +28,7 @@ namespace Jaltavo {
                 } catch (Exception e) {
                     // Any exception escaping the message loop ends the program after this dialog;
                     // only the message text is shown.
-                    MessageBox.Show(String.Format("Internal Error\n{0}",
+                    MessageBox.Show(String.Format(Messages.MSG_INTERNAL_ERROR_MSG,
                         e.Message), "Jaltavo", MessageBoxButtons.OK,
                         MessageBoxIcon.Hand);
                 }

@@ -107,12 +107,12 @@ namespace Jaltavo
 
             if (txtMkOneDB.Text.Equals(""))
             {
-                MessageBox.Show("[" + 6004 + "] Non è stato selezionato il file di connessione al database MakingOne", "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("[" + Messages.ERR_DB_FILE_SELECTION_MISSING + "] " + Messages.ERR_DB_FILE_SELECTION_MISSING_MSG, "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 ret = false;
             }
             if (txtArchiveDir.Text.Equals(""))
             {
-                MessageBox.Show("[" + 6005 + "] Non è stata selezionata alcuna directory di salvataggio file.", "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("[" + Messages.ERR_SAVING_DIRECTORY_MISSING + "] " + Messages.ERR_SAVING_DIRECTORY_MISSING_MSG, "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 ret = false;
             }
 
@@ -230,7 +230,7 @@ namespace Jaltavo
                 {
                     if (ac.isTypeUsed(cmbBalanceType.Text, checkedButton()))
                     {
-                        MessageBox.Show(string.Format("Porta COM di tipo {0} è già presente.", cmbBalanceType.Text), "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(string.Format(Messages.MSG_CONFIGURATION_BALANCETYPE_ALREADY_EXISTS_MSG, cmbBalanceType.Text), "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         cmbBalanceType.Text = "[Seleziona]";
                     }
                 }
@@ -316,7 +316,7 @@ namespace Jaltavo
             {
                 if (ac.isTypeUsed(cmbBalanceType.Text, checkedButton()))
                 {
-                    MessageBox.Show(string.Format("Porta COM di tipo {0} è già presente.", cmbBalanceType.Text), "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(string.Format(Messages.MSG_CONFIGURATION_BALANCETYPE_ALREADY_EXISTS_MSG, cmbBalanceType.Text), "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     cmbBalanceType.Text = "[Seleziona]";
                     return;
                 }
@@ -357,12 +357,12 @@ namespace Jaltavo
             // Windows links to that extension.
             if (!txtMkOneDB.Text.ToLower().EndsWith(".udl"))
             {
-                MessageBox.Show("Non è stato selezionato un file UDL.", "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Messages.MSG_DB_REF_NOT_UDL_MSG, "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (!File.Exists(txtMkOneDB.Text))
             {
-                MessageBox.Show(string.Format("File {0} non trovato.", txtMkOneDB.Text), "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(string.Format(Messages.MSG_FILE_NOT_FOUND_MSG, txtMkOneDB.Text), "Jaltavo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             Process.Start(txtMkOneDB.Text, "");

@@ -28,7 +28,7 @@ namespace Jaltavo.Classes
 			udl = ac.getDbConn();
 
 			// eccezione se non trova l'udl per il db MakingOne
-			if (udl.Equals("")) throw (new MakingOneDbConnectionMissingException("Riferimento al file UDL del db MakingOne mancante fra i parametri di configurazione.\nRichiesto riavvio dell'applicazione."));
+			if (udl.Equals("")) throw (new MakingOneDbConnectionMissingException(Messages.ERR_MISSING_MKO_UDL_MISSING_MSG));
 
 			try
 			{
@@ -40,7 +40,7 @@ namespace Jaltavo.Classes
 			catch (Exception e)
 			{
 				// Only the message text is kept; the original exception is not attached as inner.
-				throw (new MakingOneDbConnectionException(string.Format("Errore di connessione al db MakingOne: {0}", e.Message)));
+				throw (new MakingOneDbConnectionException(string.Format(Messages.ERR_MKO_CONNECTION_ERROR_MSG, e.Message)));
 			}
 			// interrompe il processo e segnala all'utilizzatore (se soddisfatte le condizioni di connessione)
 		}
@@ -205,7 +205,7 @@ namespace Jaltavo.Classes
 			{
 				// Any other failure, such as a missing column or a type mismatch, is reported as a
 				// read error for the order number.
-				throw (new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}",nrOrdCli,e.Message)));
+				throw (new MakingOneSDPReadException(string.Format(Messages.ERR_MKO_SDP_READ_ERROR_MSG,nrOrdCli,e.Message)));
 			}
 			finally
 			{

@@ -39,7 +39,7 @@ namespace Jaltavo.Classes
         void init()
         {
             udl = ac.getDbConn();
-            if (udl.Equals("")) throw new MakingOneDbConnectionMissingException("Riferimento al file UDL del db MakingOne mancante fra i parametri di configurazione.\nRichiesto riavvio dell'applicazione.");
+            if (udl.Equals("")) throw new MakingOneDbConnectionMissingException(Messages.ERR_MISSING_MKO_UDL_MISSING_MSG);
             try
             {
                 // The OLE DB "File name=" keyword takes every connection setting from the UDL
@@ -49,7 +49,7 @@ namespace Jaltavo.Classes
             }
             catch (Exception ex)
             {
-                throw new MakingOneDbConnectionException(String.Format("Errore di connessione al db MakingOne: {0}", ex.Message));
+                throw new MakingOneDbConnectionException(String.Format(Messages.ERR_MKO_CONNECTION_ERROR_MSG, ex.Message));
             }
         }
         public void Dispose()
@@ -192,7 +192,7 @@ namespace Jaltavo.Classes
 
             if (!isItemExist(ordnum))
             {
-                throw new MakingOneSDPNoWeigthableItemException(String.Format("Ordine '{0}' non aperto. La pesata non potrà essere salvata.", ordnum));
+                throw new MakingOneSDPNoWeigthableItemException(String.Format(Messages.MSG_MKO_SDP_NO_WEIGTHABLE_ITEM_MSG, ordnum));
             }
 
             String query = "select * from flussp_oc_pesate where num_ordine_cliente = ? and progr_cassone = ?";
@@ -232,7 +232,7 @@ namespace Jaltavo.Classes
             }
             catch (Exception e)
             {
-                throw new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}", sdp, e.Message));
+                throw new MakingOneSDPReadException(string.Format(Messages.ERR_MKO_SDP_READ_ERROR_MSG, sdp, e.Message));
             }
             finally
             {
@@ -278,7 +278,7 @@ namespace Jaltavo.Classes
             }
             catch (Exception e)
             {
-                throw new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}", ordnum, e.Message));
+                throw new MakingOneSDPReadException(string.Format(Messages.ERR_MKO_SDP_READ_ERROR_MSG, ordnum, e.Message));
             }
             finally
             {
@@ -314,7 +314,7 @@ namespace Jaltavo.Classes
             }
             catch (Exception e)
             {
-                throw new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}", ordnum, e.Message));
+                throw new MakingOneSDPReadException(string.Format(Messages.ERR_MKO_SDP_READ_ERROR_MSG, ordnum, e.Message));
             }
             finally
             {
@@ -349,7 +349,7 @@ namespace Jaltavo.Classes
             }
             catch (Exception e)
             {
-                throw new MakingOneSDPReadException(string.Format("Errore nella lettura dell'SDP '{0}'\n{1}", ordnum, e.Message));
+                throw new MakingOneSDPReadException(string.Format(Messages.ERR_MKO_SDP_READ_ERROR_MSG, ordnum, e.Message));
             }
             finally
             {
