@@ -69,12 +69,11 @@ namespace Jaltavo
             ccom.Element(com).Attribute("unsupported").SetValue(unsupported);
         }
 
-        public bool getUnsupported(string com)
+        public bool isSupported(string com)
         {
             XElement ccom = root.Element("Com");
-            // Returns true when the stored value is "false", the reverse of the attribute text;
-            // callers must keep that inversion.
-            return (ccom.Element(com).Attribute("unsupported").Value.ToLower().Equals("false") ? true : false);
+            // True when the stored unsupported attribute is "false".
+            return ccom.Element(com).Attribute("unsupported").Value.ToLower().Equals("false");
         }
 
         public void setSpeed(string com, string speed)

@@ -5,8 +5,8 @@ namespace Jaltavo {
     [Serializable]
     internal class ConfigFileVersionException : Exception {
         private string cfgFile;
-        private string CONFIG_VER_SUPP;
-        private string _cfgVersion;
+        private string supportedVersion;
+        private string cfgVersion;
 
         public ConfigFileVersionException() {
         }
@@ -20,10 +20,10 @@ namespace Jaltavo {
         /// <summary>
         /// None of these values reach the base class, so Exception.Message shows the default text.
         /// </summary>
-        public ConfigFileVersionException(string cfgFile, string _cfgVersion, string CONFIG_VER_SUPP) {
+        public ConfigFileVersionException(string cfgFile, string cfgVersion, string supportedVersion) {
             this.cfgFile = cfgFile;
-            this._cfgVersion = _cfgVersion;
-            this.CONFIG_VER_SUPP = CONFIG_VER_SUPP;
+            this.cfgVersion = cfgVersion;
+            this.supportedVersion = supportedVersion;
         }
 
         protected ConfigFileVersionException(SerializationInfo info, StreamingContext context) : base(info, context) {

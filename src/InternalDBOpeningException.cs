@@ -11,13 +11,13 @@ namespace Jaltavo {
         /// Kept in a private field that nothing reads; the same text is also passed as the
         /// exception message.
         /// </summary>
-        private string cfgFile;
+        private string message;
 
         public InternalDBOpeningException() {
         }
 
-        public InternalDBOpeningException(string cfgFile) : base(cfgFile) {
-            this.cfgFile = cfgFile;
+        public InternalDBOpeningException(string message) : base(message) {
+            this.message = message;
         }
 
         public InternalDBOpeningException(string message,

@@ -343,12 +343,12 @@ namespace Jaltavo
         /// </summary>
         private void disableUnsupportedCom()
         {
-            // A port's radio button is enabled when getUnsupported returns true for its name, such
-            // as "COM1".
-            rbtCom1.Enabled = ac.getUnsupported("COM1");
-            rbtCom2.Enabled = ac.getUnsupported("COM2");
-            rbtCom3.Enabled = ac.getUnsupported("COM3");
-            rbtCom4.Enabled = ac.getUnsupported("COM4");
+            // A port's radio button is enabled when isSupported returns true for its name, such as
+            // "COM1".
+            rbtCom1.Enabled = ac.isSupported("COM1");
+            rbtCom2.Enabled = ac.isSupported("COM2");
+            rbtCom3.Enabled = ac.isSupported("COM3");
+            rbtCom4.Enabled = ac.isSupported("COM4");
         }
 
         private void btnSetUdl_Click(object sender, EventArgs e)

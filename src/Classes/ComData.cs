@@ -24,7 +24,7 @@ namespace Jaltavo.Classes
 		/// Holds everything received since the last mode was sent, so a reading split across
 		/// several calls is parsed whole.
 		/// </summary>
-		private string _tString = string.Empty;
+		private string _received = string.Empty;
 
 		private System.Timers.Timer timer;		// timer di attesa primo item ricevuto per la moda
 
@@ -37,7 +37,7 @@ namespace Jaltavo.Classes
 
 			string[] tArray = data.Split(ch);		// splitto la stringa dati
 
-			returnNumeric(tArray);
+			addNumeric(tArray);
 		}
 
 		//--------------------------------------------
@@ -45,7 +45,7 @@ namespace Jaltavo.Classes
 		/// Aggiunge alla lista i valori numerici presenti
 		/// </summary>
 		/// <param name="ar">Stringa dati</param>
-		private void returnNumeric(string[] ar)
+		private void addNumeric(string[] ar)
 		{
 			for (int i = 0; i < ar.Length; i++)
 			{
@@ -75,18 +75,18 @@ namespace Jaltavo.Classes
 			{
 				// Appends and rebuilds the list from the whole buffer each time, so a partial
 				// value from the previous call is completed rather than counted twice.
-				_tString += indata;
+				_received += indata;
 
 				//  normalizzo verso 888,88xXXXXXX
-				_tString = _tString.Replace("?", "").Replace(".", ",").Replace("\r", "x").Replace(" ","").Replace("\n", "");
+				_received = _received.Replace("?", "").Replace(".", ",").Replace("\r", "x").Replace(" ","").Replace("\n", "");
 
 				// -- elimino eventuali caratteri non numerici---
-				_tString = filterPassNumber(_tString, "x");
+				_received = filterPassNumber(_received, "x");
 				//--------------------------------------------
 
 				list.Clear();
 				// Example: "12.5\r12.5\r13\r" becomes "12,5x12,5x13x", giving 12.5, 12.5 and 13.
-				splitData(_tString);        // crea membri list ottenuti dallo split di "__tString"
+				splitData(_received);        // crea membri list ottenuti dallo split di "_received"
 			}
 			// presente "?" inizio misura e questo non e' presente (aspetta l'intervallo dalla ricezione del primo "?" ...
 			if (timer == null) createTimer();       // restarting del timer....
@@ -174,7 +174,7 @@ namespace Jaltavo.Classes
 				InviaEventArgs ie = new InviaEventArgs(calculateMode().ToString());
 				bool measured = list.Count > 0;	// senza letture numeriche non c'è moda da inviare
 				list.Clear();	// Pulizia Lista
-				_tString = "";	// Pulizia temporaneo
+				_received = "";	// Pulizia temporaneo
 
 				// Cleared under the lock so the next receiveData call opens a fresh collection
 				// window.

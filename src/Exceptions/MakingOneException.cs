@@ -51,13 +51,13 @@ namespace Jaltavo.Exceptions
 		/// The single-string constructor passes its argument to the base as the message, so callers
 		/// hand in the user-facing text here.
 		/// </summary>
-		private string cfgFile;
+		private string message;
 		public MakingOneDbConnectionMissingException()
 		{}
 
-		public MakingOneDbConnectionMissingException(string cfgFile):base(cfgFile)
+		public MakingOneDbConnectionMissingException(string message):base(message)
 		{
-			this.cfgFile = cfgFile;
+			this.message = message;
 		}
 
 		public MakingOneDbConnectionMissingException(string message, Exception innerException) :base(message,innerException)

@@ -22,8 +22,8 @@ namespace SharedModules
 
         static public string getAssemblyPath()
         {
-            string drive = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            return drive + Path.DirectorySeparatorChar;
+            string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            return dir + Path.DirectorySeparatorChar;
         }
 
         static public string getAssemblyVersion()
