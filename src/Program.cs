@@ -19,7 +19,7 @@ namespace Jaltavo {
             // if Jaltavo is running, for now, we don't allow to open another
             // program
             if (isAppRunning()) {
-                Form jaltavo = new Jaltavo();
+                new Jaltavo();
             } else {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
@@ -43,9 +43,7 @@ namespace Jaltavo {
             // Matches by process name only, so a different program with the same executable name
             // also counts; the current process is always in the list, hence "> 1".
             String thisprocessname = System.Diagnostics.Process.GetCurrentProcess().ProcessName;
-            if (System.Diagnostics.Process.GetProcesses().Count(p => p.ProcessName == thisprocessname) > 1)
-                return true;
-            return false;
+            return System.Diagnostics.Process.GetProcesses().Count(p => p.ProcessName == thisprocessname) > 1;
         }
     }
 }

@@ -78,12 +78,10 @@ namespace Jaltavo {
                 if (!Convert.ToBoolean(cp.Unsupported)) {
                     if (Convert.ToBoolean(cp.Active)) {
                         sps.ElementAt(i - 1).BaudRate = Convert.ToInt32(cp.Speed);
-                        // The StopBit integer is converted through the Parity type, then cast to
-                        // StopBits.
-                        sps.ElementAt(i - 1).StopBits = (StopBits)Enum.ToObject(typeof(Parity), Convert.ToInt32(cp.StopBit));
+                        sps.ElementAt(i - 1).StopBits = (StopBits)Convert.ToInt32(cp.StopBit);
                         sps.ElementAt(i - 1).DataBits = Convert.ToInt32(cp.Bit);
-                        sps.ElementAt(i - 1).Handshake = (Handshake)Enum.ToObject(typeof(Handshake), Convert.ToInt32(cp.FlowControl));
-                        sps.ElementAt(i - 1).Parity = (Parity)Enum.ToObject(typeof(Parity), Convert.ToInt32(cp.Parity));
+                        sps.ElementAt(i - 1).Handshake = (Handshake)Convert.ToInt32(cp.FlowControl);
+                        sps.ElementAt(i - 1).Parity = (Parity)Convert.ToInt32(cp.Parity);
                         // Added on every call, so calling setPort again on an active port attaches
                         // the handler once more and each block of data is handled once per
                         // attachment.
@@ -142,10 +140,7 @@ namespace Jaltavo {
         }
 
         private Boolean isCampione(string nCom) {
-            Boolean i = false;
-            if (Jaltavo.ac.getCOM(nCom, false).BalanceType.Equals("Campione"))
-                i = true;
-            return i;
+            return Jaltavo.ac.getCOM(nCom, false).BalanceType.Equals("Campione");
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace Jaltavo
             setFields();
             // The enumTabs value is used directly as the tab index, so its members must follow the
             // tab order: COM, Pesa, Database, File.
-            tabSetup.SelectTab(Convert.ToInt16(tabID));
+            tabSetup.SelectTab((int)tabID);
         }
         private void btnSelectMkOne_Click(object sender, EventArgs e)
         {

@@ -33,11 +33,7 @@ namespace Jaltavo.Classes
 		{
 			// Carriage returns are turned into 'x' in receiveData, so each 'x' marks the end of
 			// one reading.
-			char[] ch = { 'x' };
-
-			string[] tArray = data.Split(ch);		// splitto la stringa dati
-
-			addNumeric(tArray);
+			addNumeric(data.Split('x'));		// splitto la stringa dati
 		}
 
 		//--------------------------------------------
@@ -135,15 +131,9 @@ namespace Jaltavo.Classes
 		//--------------------------------------------
 		private bool isNumeric(string str)
 		{
-			bool t = false;
-
 			double rDouble;
 
-			if (double.TryParse(str, out rDouble))	// considera i punti senza limiti la virgola separatore decimale
-			{
-				t = true;
-			}
-			return t;
+			return double.TryParse(str, out rDouble);	// considera i punti senza limiti la virgola separatore decimale
 		}
 		//--------------------------------------------
 		private double calculateMode()

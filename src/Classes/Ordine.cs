@@ -137,14 +137,12 @@ namespace Jaltavo.Classes
 			String strSQL;
 
 			// ritorna null in caso di mancata presenza di recordset
-			string nr1 = "";
-			string nr2 = "";
+			string nrOrdCli = "";	// il Numero_Ordine SDP equivale al NrOrdCli dell'ordine
+			string itemLine = "";
 
-			// splitSDP fills nr1 with the order number and nr2 with the item line; only nr1 is
-			// used for the query.
-			Pesata.splitSDP(sdp, ref nr1, ref nr2);	// recupero SDP e ItemLine
-
-			string nrOrdCli = nr1;	// il Numero_Ordine SDP equivale al NrOrdCli dell'ordine
+			// splitSDP fills nrOrdCli with the order number and itemLine with the item line; only
+			// nrOrdCli is used for the query.
+			Pesata.splitSDP(sdp, ref nrOrdCli, ref itemLine);	// recupero SDP e ItemLine
 
 			// OLE DB uses positional '?' markers, so the parameter name given below is ignored and
 			// only the order matters.

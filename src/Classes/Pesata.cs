@@ -253,10 +253,8 @@ namespace Jaltavo.Classes
             cass = "";
             if (sdp.Length < 9) return false;
 
-            String op = sdp.Substring(0, sdp.Length - 2);
-            String cp = sdp.Substring(sdp.Length - 2);
-            order = op;
-            cass = cp;
+            order = sdp.Substring(0, sdp.Length - 2);
+            cass = sdp.Substring(sdp.Length - 2);
             return true;
         }
         /// <summary>

@@ -33,7 +33,6 @@ namespace SharedModules
 
         static public bool checkExistConfigFile(ref string fileConfig)
         {
-            fileConfig = "";
             fileConfig = Assembly.GetExecutingAssembly().Location + ".config";
 
             return File.Exists(fileConfig);
@@ -203,11 +202,7 @@ namespace SharedModules
         static internal bool isNumeric(String value)
         {
             int number;
-            if (int.TryParse(value, out number))
-            {
-                return true;
-            }
-            return false;
+            return int.TryParse(value, out number);
         }
 
         /// <summary>
